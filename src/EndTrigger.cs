@@ -1,0 +1,11 @@
+using UnityEngine;
+
+
+public class EndTrigger : MonoBehaviour
+{
+    private void OnTriggerEnter(Collider other)
+    {
+        // Fires for any collider entering, not only the player.
+        FindObjectOfType<GameManager>().LevelClear();
+    }
+}
