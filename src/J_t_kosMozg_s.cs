@@ -33,11 +33,11 @@ public class JátékosMozgás : MonoBehaviour
 
         if(Input.touchCount > 0)
         {
-            // Touch steering multiplies by zero, so touches currently add no force.
+            // A touch on the left half of the screen steers left, on the right half right.
             if (Input.GetTouch(0).position.x <= Screen.width / 2)
-                rb.AddForce(-oldalra * Time.fixedDeltaTime*0, 0, 0, ForceMode.VelocityChange);
+                rb.AddForce(-oldalra * Time.fixedDeltaTime, 0, 0, ForceMode.VelocityChange);
             else
-                rb.AddForce(oldalra * Time.fixedDeltaTime*0, 0, 0, ForceMode.VelocityChange);
+                rb.AddForce(oldalra * Time.fixedDeltaTime, 0, 0, ForceMode.VelocityChange);
         }
     }
 
