@@ -13,13 +13,13 @@ public class ObsticleMove : MonoBehaviour
     void Start()
     {
         // Each obstacle rolls its own direction and extra speed, between 0 and 10 added.
-        System.Random r = new System.Random();
+        System.Random r = new System.Random(Guid.NewGuid().GetHashCode());
         if (r.Next() % 2 == 0)
             left = true;
         speed += 10f * (float)r.NextDouble();
     }
     
-    void Update()
+    void FixedUpdate()
     {
         float f1 = padlo.localScale.x;
         // Compares outer edges by absolute x, assuming floor and obstacle are centred about x = 0.
