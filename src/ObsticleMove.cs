@@ -21,7 +21,6 @@ public class ObsticleMove : MonoBehaviour
     
     void FixedUpdate()
     {
-        float f1 = padlo.localScale.x;
         // Compares outer edges by absolute x, assuming floor and obstacle are centred about x = 0.
         if(akadaly.localScale.x/2 + Math.Abs(akadaly.position.x) <= padlo.localScale.x/2 + Math.Abs(padlo.position.x))
         {
