@@ -7,7 +7,7 @@ public class ObsticleMove : MonoBehaviour
     public Transform akadaly;
     public Rigidbody rb;
     public float speed = 0f;
-    private bool left = false;
+    private bool right = false;
     private bool tooMutch = false;
     
     void Start()
@@ -15,7 +15,7 @@ public class ObsticleMove : MonoBehaviour
         // Each obstacle rolls its own direction and extra speed, between 0 and 10 added.
         System.Random r = new System.Random(Guid.NewGuid().GetHashCode());
         if (r.Next() % 2 == 0)
-            left = true;
+            right = true;
         speed += 10f * (float)r.NextDouble();
     }
     
@@ -24,8 +24,8 @@ public class ObsticleMove : MonoBehaviour
         // Compares outer edges by absolute x, assuming floor and obstacle are centred about x = 0.
         if(akadaly.localScale.x/2 + Math.Abs(akadaly.position.x) <= padlo.localScale.x/2 + Math.Abs(padlo.position.x))
         {
-            // Pushes while inside the floor bounds; left true actually pushes toward positive x.
-            if (left)
+            // Pushes while inside the floor bounds.
+            if (right)
                 rb.AddForce(speed * Time.fixedDeltaTime, 0, 0, ForceMode.VelocityChange);
             else
                 rb.AddForce(-speed * Time.fixedDeltaTime, 0, 0, ForceMode.VelocityChange);
@@ -40,14 +40,14 @@ public class ObsticleMove : MonoBehaviour
                 // Cancels current sideways velocity before sending the obstacle back at half
                 // speed.
                 rb.AddForce(-rb.velocity.x, 0, 0, ForceMode.VelocityChange);
-                if (left)
+                if (right)
                 {
-                    left = false;
+                    right = false;
                     rb.AddForce(-speed / 2, 0, 0, ForceMode.VelocityChange);
                 }
                 else
                 {
-                    left = true;
+                    right = true;
                     rb.AddForce(speed / 2, 0, 0, ForceMode.VelocityChange);
                 }
             }
